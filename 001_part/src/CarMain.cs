@@ -417,7 +417,7 @@ public class CarMain : MonoBehaviour
 		Level.SetTruckRot(Truck.transform.rotation.x,Truck.transform.rotation.y,Truck.transform.rotation.z,Truck.transform.rotation.w);
 		Level.SetTruckFuel(Truck.restFuel);
 		Level.SetTruckDamage((float)Truck.damageLevel);
-		Level.SetTruckFatigue((float)Truck.fatigueSeconds);
+		Level.SetTruckFatigue(Truck.fatigueSeconds);
 		
 		if(Truck!=null)
 		{
@@ -1072,7 +1072,7 @@ public class CarMain : MonoBehaviour
 				break;
 			case 28: mapName = "Winnipeg";//Get Current map
 				break;
-			default: mapName = "bismarch";//Get Current map
+			default: mapName = "bismarck";//Get Current map
 				break;
 		}
 		return mapName;
