@@ -16,7 +16,8 @@ public static class Host
 	{
 		string prefs = Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt";
 		PlayerPrefs.Open(prefs);
-		Run(args);
+		try { Run(args); }
+		catch (Exception e) { PlayerLoop.errors.Add(e.Message); Console.WriteLine(e.Message); }
 		Console.WriteLine("Saved PlayerPrefs (" + prefs + "):");
 		if (File.Exists(prefs)) Console.Write(File.ReadAllText(prefs));
 		return PlayerLoop.errors.Count == 0 ? 0 : 1;

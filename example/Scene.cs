@@ -103,11 +103,13 @@ public static class Scene
 		City city = map.AddComponent<City>();
 		city.ID = n;
 		bool hasDocks = n < 12 || n == 23 || n == 26 || n == 28;
-		city.docks = Enumerable.Range(0, hasDocks ? 2 : 0).Select(i => Child("Dock" + i, new Vector3(-200, 0, 100 * i), map).AddComponent<Dock>()).ToArray();
-		foreach (Dock dock in city.docks)
+		city.docks = new Dock[hasDocks ? 2 : 0];
+		for (int i = 0; i < city.docks.Length; i++)
 		{
-			dock.unload = Child("unload", dock.transform.position, dock.gameObject);
-			dock.unload.SetActive(false);
+			GameObject dock = Child("Dock" + i, new Vector3(-200, 0, 100 * i), map);
+			city.docks[i] = dock.AddComponent<Dock>();
+			city.docks[i].unload = Child("unload" + i, dock.transform.position, dock);
+			city.docks[i].unload.SetActive(false);
 		}
 		city.waypoints = new Transform[2];
 		for (int s = 0; s < 2; s++)

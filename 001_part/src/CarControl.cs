@@ -14,12 +14,12 @@ public class CarControl : MonoBehaviour {
 	public int gearInput = 1;
 	public bool readUserInput = true;
 
-	//State
+	//State, full on a new truck
 	public float speed;//km/h
 	public float distance;//metres
-	public float restFuel;
-	public int damageLevel;
-	public int fatigueSeconds;
+	public float restFuel = 100;
+	public int damageLevel = 100;
+	public int fatigueSeconds = 1500;
 	public bool trailerAttached;
 	public bool leftBlinkers;
 	public bool rightBlinkers;
