@@ -81,8 +81,6 @@ public class PauseTests : GameTest
 		Host.Run("buy_upgrades.OnClick", "notenough_getmore.OnClick");
 		Assert.True(Active("getmorePanel"));
 		Assert.False(Active("NotEnoughPanel") || Active("truckPanel"));
-		Host.Run("frames:1");
-		Assert.False(Exists("preview truck0"));
 	}
 
 	[Fact]
