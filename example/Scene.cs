@@ -13,9 +13,10 @@ public static class Scene
 	static readonly string[] runtime = { "Truck", "sTruck", "lineRenderer", "Target", "Target2", "target", "attachedTo" };
 	static Dictionary<string, GameObject> placeholders;
 
+	static Scene() { RegisterPrefabs(); }
+
 	public static void Build(string level)
 	{
-		RegisterPrefabs();
 		if (level == "LoadGameplay") new GameObject("LoadMap").AddComponent<LoadMap>();
 		if (level == "Gameplay") Gameplay();
 	}
@@ -74,10 +75,11 @@ public static class Scene
 
 	static void RegisterPrefabs()
 	{
+		CarMain names = new CarMain();
 		for (int n = 1; n <= 28; n++)
 		{
 			int map = n;
-			Resources.Register("Maps/" + new CarMain().GetMapName(map), () => Map(map));
+			Resources.Register("Maps/" + names.GetMapName(map), () => Map(map));
 		}
 		for (int n = 0; n < 13; n++)
 		{

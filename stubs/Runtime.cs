@@ -52,17 +52,24 @@ namespace UnityEngine
 			values = File.Exists(file) ? File.ReadAllLines(file).Select(l => l.Split('\t')).ToDictionary(p => p[0], p => p[1]) : new Dictionary<string, string>();
 		}
 
+		static Dictionary<string, string> Values
+		{
+			get
+			{
+				if (values == null) Open(path);
+				return values;
+			}
+		}
+
 		static string Get(string key)
 		{
-			if (values == null) Open(path);
 			string value;
-			return values.TryGetValue(key, out value) ? value : null;
+			return Values.TryGetValue(key, out value) ? value : null;
 		}
 
 		static void Set(string key, string value)
 		{
-			Get(key);
-			values[key] = value;
+			Values[key] = value;
 			File.WriteAllLines(path, values.Select(p => p.Key + "\t" + p.Value));
 		}
 
