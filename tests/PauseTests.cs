@@ -46,7 +46,9 @@ public class PauseTests : GameTest
 		Assert.Equal(600, Level.GetTruckFatigue());
 		Assert.Equal(Main.dayNight.timeInHours, Level.GetGameTime());
 		Assert.True(Active("circle"));
-		Host.Run("frames:51");
+		Host.Run("frames:45");
+		Assert.True(Active("circle"));
+		Host.Run("frames:10");
 		Assert.False(Active("circle"));
 	}
 
