@@ -132,7 +132,7 @@ public class DrivingTests : GameTest
 	[Fact]
 	public void CameraButtonStepsTheViewAndGpsButtonTheZoom()
 	{
-		Host.Run("frames:1", "cam.OnPress:true", "gps_zoom.OnPress:true", "frames:1");
+		Host.Run("frames:1", "cam.OnPress:true", "gps_zoom.OnPress:true", "gps_zoom.OnPress:false", "frames:1");
 		Assert.Equal(1, Main.MainCamera.view);
 		Assert.Equal(Main.MainCamera.views[1].magnitude, Vector3.Distance(Main.MainCamera.transform.position, Truck.transform.position), 3);
 		Assert.Equal(Truck.transform.position.y + 300, Main.gpsCamera.transform.position.y);

@@ -80,6 +80,7 @@ public class PauseTests : GameTest
 		Host.Run("notenough_close.OnClick");
 		Assert.False(Active("NotEnoughPanel"));
 		Assert.True(Exists("preview truck0"));
+		Assert.NotNull(Main.truckPause.Truck);
 		Host.Run("buy_upgrades.OnClick", "notenough_getmore.OnClick");
 		Assert.True(Active("getmorePanel"));
 		Assert.False(Active("NotEnoughPanel") || Active("truckPanel"));
@@ -101,6 +102,7 @@ public class PauseTests : GameTest
 		Assert.False(Host.Run("loadgame=1", "frames:1", "pause.OnPress:true", "MainMenu_Btn.OnClick", "frames:1", "print:CarMain"));
 		Assert.Equal("LoadingScene", Application.loadedLevelName);
 		Assert.Equal(0, Level.loadGame);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

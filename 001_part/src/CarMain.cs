@@ -397,9 +397,9 @@ public class CarMain : MonoBehaviour
         if(lineRenderer == null)
         {
             lineRenderer = truck_pos_minimap.AddComponent<LineRenderer>();
+            // The line's material is made once, with the line, and destroyed with it.
+            lineRenderer.material = new Material(Shader.Find("Mobile/Particles/Additive"));
         }
-        // Every call creates a new material for the line.
-        lineRenderer.material = new Material(Shader.Find("Mobile/Particles/Additive"));
         lineRenderer.SetColors(Color.green, Color.green);
         // A width of 15 matches the minimap camera's scale.
         lineRenderer.SetWidth(15,15);
@@ -646,6 +646,7 @@ public class CarMain : MonoBehaviour
 		minimap_delivery.gameObject.SetActive(false);
 		if(lineRenderer!=null)
 		{
+			Destroy(lineRenderer.material);
 			Destroy(lineRenderer);
 			lineRenderer=null;
 		}

@@ -130,7 +130,8 @@ public class InputController : MonoBehaviour {
 				carMain.MainCamera.Next();
 			}
 		} else if (steering){
-			if(isDown){
+			// Only the touch that claimed the wheel steers and releases it, as with left and right.
+			if(isDown && (tId == 1000 || tId == UICamera.currentTouchID)){
 				returnToNull = false;
 				if(tId == 1000) {
 					tId = UICamera.currentTouchID;
@@ -158,7 +159,7 @@ public class InputController : MonoBehaviour {
 							CarMain.steerValue = -((value/valx2*40) / 100);
 							swImage.eulerAngles = new Vector3(0,0,(value/valx2*90));
 						}
-			} else {
+			} else if(!isDown && tId == UICamera.currentTouchID) {
 				tId = 1000;
 				returnToNull = true;
 				swImage.eulerAngles = new Vector3(0,0,0);
@@ -185,7 +186,9 @@ public class InputController : MonoBehaviour {
 				}
 			}
 		} else if (gps_zoom){
-			gpsFollow.NextZoom();
+			if(isDown){
+				gpsFollow.NextZoom();
+			}
 		} else if (horn){
 			if(isDown){
 				carMain.Horn(true);

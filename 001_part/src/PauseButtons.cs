@@ -80,6 +80,7 @@ public class PauseButtons : MonoBehaviour {
 			carMain.Pause(false);
 		} else if(MainMenu_Btn){
 			Level.loadGame = 0;
+			Time.timeScale = 1;
 			Application.LoadLevel("LoadingScene");
 		} else if(SaveGame_Btn){
 			carMain.SaveGame();
@@ -224,9 +225,9 @@ public class PauseButtons : MonoBehaviour {
 				truckPause.NotEnoughPanel.SetActive(true);
 			}
 		} else if(notenough_close){
-			// The not-enough panel is shared. A live Truck means the upgrade tabs opened it, and
-			// no Truck means the change tab did.
-			if(truckPause.Truck != null){
+			// The not-enough panel is shared: it closes back to the change tab's preview while that
+			// tab is open, else to the truck preview, which the upgrade tabs destroyed to show it.
+			if(!truckPause.panelChange.activeSelf){
 				truckPause.SpawnTruck(Level.GetTruck());
 			} else {
 				changeTruck.Initiate();
