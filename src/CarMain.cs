@@ -201,7 +201,7 @@ public class CarMain : MonoBehaviour
 		/// </summary>
 		if (Level.savegame)
 		{
-			GameObject map1 = (GameObject) Instantiate(Resources.Load("Maps/" + GetMapName(Level.GetMap())), new Vector3(0f,0f,0f), new Quaternion(0,0,0,0));
+			GameObject map1 = (GameObject) Instantiate(Resources.Load("Maps/" + GetMapName(Level.GetMap())), Vector3.zero, new Quaternion(0,0,0,0));
 			city = map1.GetComponent<City>();
 			// Only maps below 12 and maps 23, 26 and 28 are cities with docks. Every other number
 			// is a highway, so city.docks is never touched there. This list must match the city
@@ -222,7 +222,7 @@ public class CarMain : MonoBehaviour
 			// else runs.
 			Level.SetMoney(901230123);//Give Infinite Money
 			Level.SetTruckOwned(0,1);//Give the First truck in the garage
-			GameObject map2 = (GameObject) Instantiate(Resources.Load("Maps/" + GetMapName(Level.GetMap())), new Vector3(0f,0f,0f), new Quaternion(0,0,0,0));
+			GameObject map2 = (GameObject) Instantiate(Resources.Load("Maps/" + GetMapName(Level.GetMap())), Vector3.zero, new Quaternion(0,0,0,0));
 			// The spawn point map must contain an object named SpawnPoint, because its position
 			// and rotation are where the truck is placed.
 			Transform sp = GameObject.Find("SpawnPoint").transform;
@@ -233,7 +233,7 @@ public class CarMain : MonoBehaviour
 		}
 		else
 		{
-			GameObject map1 = (GameObject) Instantiate(Resources.Load("Maps/" + GetMapName(Level.GetMap())), new Vector3(0f,0f,0f), new Quaternion(0,0,0,0));
+			GameObject map1 = (GameObject) Instantiate(Resources.Load("Maps/" + GetMapName(Level.GetMap())), Vector3.zero, new Quaternion(0,0,0,0));
 			city = map1.GetComponent<City>();
 			if (Level.GetMap() < 12 || Level.GetMap() == 23 || Level.GetMap() == 26 || Level.GetMap() == 28 ) 
 			{
@@ -416,7 +416,7 @@ public class CarMain : MonoBehaviour
 		// returns on load.
 		Level.SetTruckRot(Truck.transform.rotation.x,Truck.transform.rotation.y,Truck.transform.rotation.z,Truck.transform.rotation.w);
 		Level.SetTruckFuel(Truck.restFuel);
-		Level.SetTruckDamage((float)Truck.damageLevel);
+		Level.SetTruckDamage(Truck.damageLevel);
 		Level.SetTruckFatigue(Truck.fatigueSeconds);
 		
 		if(Truck!=null)

@@ -162,7 +162,7 @@ public class InputController : MonoBehaviour {
 			} else if(!isDown && tId == UICamera.currentTouchID) {
 				tId = 1000;
 				returnToNull = true;
-				swImage.eulerAngles = new Vector3(0,0,0);
+				swImage.eulerAngles = Vector3.zero;
 			}
 		} else if (signalLeft){
 			if(isDown){

@@ -132,8 +132,7 @@ public class Level : MonoBehaviour {
 	public static Vector3 GetTruckCoords(){
 		// A missing save reads as the origin, so the caller must know whether a position was ever
 		// stored.
-		Vector3 temp = new Vector3(PlayerPrefs.GetFloat("truck_x", 0), PlayerPrefs.GetFloat("truck_y", 0), PlayerPrefs.GetFloat("truck_z", 0));
-		return temp;
+		return new Vector3(PlayerPrefs.GetFloat("truck_x", 0), PlayerPrefs.GetFloat("truck_y", 0), PlayerPrefs.GetFloat("truck_z", 0));
 	}
 	
 	//-------------------------------------------------------------
@@ -150,8 +149,7 @@ public class Level : MonoBehaviour {
 	public static Quaternion GetTruckRot(){
 		// With nothing saved, every component is 0 and the result is not a valid rotation, so only
 		// use it after SetTruckRot has run.
-		Quaternion temp = new Quaternion(PlayerPrefs.GetFloat("rot_x", 0), PlayerPrefs.GetFloat("rot_y", 0), PlayerPrefs.GetFloat("rot_z", 0), PlayerPrefs.GetFloat("rot_w", 0));
-		return temp;
+		return new Quaternion(PlayerPrefs.GetFloat("rot_x", 0), PlayerPrefs.GetFloat("rot_y", 0), PlayerPrefs.GetFloat("rot_z", 0), PlayerPrefs.GetFloat("rot_w", 0));
 	}
 	
 	//-------------------------------------------------------------

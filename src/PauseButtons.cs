@@ -190,7 +190,7 @@ public class PauseButtons : MonoBehaviour {
 			if(truckPause.upgradeCost <= Level.GetMoney()){
 				Level.SetTruckTires(tires.val);
 				Level.SetTruckEngine(engine.val);
-				Level.SetTruckTransmission(transmission. val);
+				Level.SetTruckTransmission(transmission.val);
 				// The saved levels are written before the money is taken. The cost is then cleared
 				// and the money label is refreshed from the saved total.
 				Level.SetMoney(Level.GetMoney() - truckPause.upgradeCost);
