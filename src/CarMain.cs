@@ -722,64 +722,64 @@ public class CarMain : MonoBehaviour
 		{
 			// Truck numbers map to one of three clips, so horns must hold at least three. Unknown
 			// trucks use horns[1].
-			int temp = Level.GetTruck();
+			int truck = Level.GetTruck();
 			//each truck has a different horn
-			if(temp==0) // 6 Wheeler				
+			if(truck==0) // 6 Wheeler				
 			{
 				hornSound.clip = horns[0];
 				hornSound.Play();
 			}
-			else if(temp==1) // Yellow Truck				
+			else if(truck==1) // Yellow Truck				
 			{
 				hornSound.clip = horns[1];
 				hornSound.Play();	
 			}
-			else if(temp==2) // Bison Truck										
+			else if(truck==2) // Bison Truck										
 			{
 				hornSound.clip = horns[2];
 				hornSound.Play();	
 			}
-			else if(temp==3) // Mustang Horse Truck									
+			else if(truck==3) // Mustang Horse Truck									
 			{
 				hornSound.clip = horns[1];
 				hornSound.Play();	
 			}
-			else if(temp==4) // Heavy Truck									
+			else if(truck==4) // Heavy Truck									
 			{
 				hornSound.clip = horns[0];
 				hornSound.Play();	
 			}
-			else if(temp==5) // Eagle Hawk Truck									
+			else if(truck==5) // Eagle Hawk Truck									
 			{
 				hornSound.clip = horns[1];
 				hornSound.Play();	
 			}
-			else if(temp==6) // Lumber Truck 									
+			else if(truck==6) // Lumber Truck 									
 			{
 				hornSound.clip = horns[2];
 				hornSound.Play();	
 			}
-			else if(temp==7) // Rhino truck									
+			else if(truck==7) // Rhino truck									
 			{
 				hornSound.clip = horns[1];
 				hornSound.Play();	
 			}
-			else if(temp==8) // Red metal truck								
+			else if(truck==8) // Red metal truck								
 			{
 				hornSound.clip = horns[0];
 				hornSound.Play();	
 			}
-			else if(temp==9) // Black Metal Truck								
+			else if(truck==9) // Black Metal Truck								
 			{
 				hornSound.clip = horns[1];
 				hornSound.Play();	
 			}
-			else if(temp==10) // White Metal Truck								
+			else if(truck==10) // White Metal Truck								
 			{
 				hornSound.clip = horns[2];
 				hornSound.Play();	
 			}
-			else if(temp==11) // Truck 11								
+			else if(truck==11) // Truck 11								
 			{
 				hornSound.clip = horns[1];
 				hornSound.Play();	
