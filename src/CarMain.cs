@@ -810,11 +810,6 @@ public class CarMain : MonoBehaviour
 	/// <param name="brakeRelease"></param>
 	public static bool SendInput(CarControl Car, bool brakeRelease)
 	{
-        // The sideways speed is the velocity projected on the truck's right axis, then squared. It
-        // is not used further in this method.
-        float velocity = Vector3.Dot(Car.rigidbody.velocity, Car.transform.right);
-        velocity *= velocity;
-
 		if(!mogaConnected)
 		{
 			//Accelerometer
